@@ -4,7 +4,6 @@ using LocalModels.Bean;
 using LocalModels.Model;
 using System.Linq;
 using System.Collections.Generic;
-using UnityEngine.SocialPlatforms.Impl;
 using System;
 using LocalModels.ModelImpl;
 

@@ -69,7 +69,7 @@ public class PlayerController : MonoBehaviour {
         else
         {
             DOTween.Kill(this.transform);
-            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.GAME_OVER, null));
+            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GAME_OVER, null));
         }
     }
 
@@ -143,22 +143,22 @@ public class PlayerController : MonoBehaviour {
         RaycastHit _rightHit;
         bool rightIsRaycase = Physics.Raycast(rightPosition, Vector3.forward, out _rightHit, 50, 1 << 17);
         if (leftIsRaycase && !rightIsRaycase) {
-            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.GUIDE_PROMPT, DirectionType.LEFT));
+            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GUIDE_PROMPT, DirectionType.LEFT));
         }
 
         if (!leftIsRaycase && rightIsRaycase)
         {
-            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.GUIDE_PROMPT, DirectionType.RIGHT));
+            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GUIDE_PROMPT, DirectionType.RIGHT));
         }
 
         if (leftIsRaycase && rightIsRaycase)
         {
             if (_leftHit.point.z < _rightHit.point.z)
             {
-                Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.GUIDE_PROMPT, DirectionType.LEFT));
+                Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GUIDE_PROMPT, DirectionType.LEFT));
             }
             else {
-                Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.GUIDE_PROMPT, DirectionType.RIGHT));
+                Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GUIDE_PROMPT, DirectionType.RIGHT));
             }
         }
     }
@@ -187,13 +187,13 @@ public class PlayerController : MonoBehaviour {
             iTween.Stop();
             // 死亡
             TweenExtensions.Kill(dotween);
-            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.GAME_OVER, null));
+            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GAME_OVER, null));
         }
         else
         {
             if (GetGameDataModule().IsGuide())
             {
-                Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.GUIDE_PROMPT_EVENT, null));
+                Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GUIDE_PROMPT_EVENT, null));
             }
             //继续在轨道徘徊
             OnTrack();
@@ -231,7 +231,7 @@ public class PlayerController : MonoBehaviour {
         Roads _roads = new Roads();
         _roads.m_loadRoad = curTrackGameObject;
         _roads.m_currentRoad = sonObject;
-        Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.CHANGE_MATERIAL, _roads));
+        Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.CHANGE_MATERIAL, _roads));
         curTrackGameObject = sonObject;
         // The cursor only moves forward, so each track gets this component once.
         TrackBehaviourScript temp = curTrackGameObject.AddComponent<TrackBehaviourScript>();

@@ -164,8 +164,8 @@ public class TrackBehaviourScript : MonoBehaviour {
     {
         if (GetPlayerController().GameState == EGameState.GAME)
         {
-            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.UPDATE_POINT, true));
-            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.RESET, false));
+            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.UPDATE_POINT, true));
+            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.RESET, false));
         }
     }
 
@@ -185,7 +185,7 @@ public class TrackBehaviourScript : MonoBehaviour {
         //碰到第20层时结束游戏
         if (collider.gameObject != null && collider.gameObject.layer == 20)
         {
-            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventID.GAME_OVER, null));
+            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GAME_OVER, null));
         }
     }
 }

@@ -1,0 +1,10 @@
+// Stand-in for NGUI's TweenPosition: tweens the object's localPosition from `from` to `to`.
+using UnityEngine;
+
+public class TweenPosition : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+
+    protected override void OnUpdate(float factor) { transform.localPosition = from + (to - from) * factor; }
+}
