@@ -72,6 +72,7 @@ public class GameController : MonoBehaviour, EventObserver
                 break;
             case EGameState.GAME:
                 viewModuleManager.OpenView(ViewNames.GamePlayViewModule);
+                Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GAMEPLAY_SCORE_CHANGE));
                 GetGameDataModule().SetPlayTimes();
                 m_playerController.SwitchState(PlayerState.PLAY);
                 UmengUtils.m_builder.SendMessageByID(GAEventType.PLAYSTART);

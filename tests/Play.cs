@@ -52,15 +52,39 @@ static class Play
         }
     }
 
-    // The tutorial from the main screen to its confirm view, tapping each button it shows.
+    // The tutorial on to its confirm view, tapping each button it shows.
     public static void Tutorial()
     {
-        Do("tap StartSprite");
         while (!Shown("startGameButton"))
         {
             Until(() => Shown("LeftBotton") || Shown("RightButton") || Shown("startGameButton"));
             if (!Shown("startGameButton")) Do(Shown("LeftBotton") ? "tap LeftBotton" : "tap RightButton");
         }
+    }
+
+    // A data folder where the tutorial is done: run to its confirm view, then its start button.
+    public static string TutorialDone()
+    {
+        string dataPath = Sandbox.NewDataPath();
+        Sandbox.Run(static () =>
+        {
+            Launch();
+            Do("tap StartSprite");
+            Tutorial();
+            Do("tap startGameButton");
+            Quit();
+        }, dataPath);
+        return dataPath;
+    }
+
+    // One frame of play, tapping the side that lines the ball's track up with the next one (the tracks are straight,
+    // so the track's end is where the ball is across it).
+    public static void Steer()
+    {
+        PlayerController ball = UnityEngine.Object.FindObjectOfType<PlayerController>();
+        float gap = GameController.Builder().m_mapController.GetNextTrackFirstPoint().x
+            - (ball.curTrackGameObject.transform.localPosition.x + ball.transform.localPosition.x);
+        Do(gap > 0.5f ? "right" : gap < -0.5f ? "left" : "wait 0.05");
     }
 
     public static void Quit()
