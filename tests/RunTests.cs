@@ -88,6 +88,8 @@ public class RunTests
             Play.Output();
             Play.Do("tap RestartButton");
             Assert.Contains("analytics: Event(PLAYSTART)", Play.Output());
+            foreach (string marker in new[] { "LastDeathLineCube", "BestScoreLineCube" })
+                Assert.Equal(8f, Assert.Single(Engine.AllObjects, go => go.name.StartsWith(marker)).transform.position.z);
             Assert.Equal("0", Play.Label("NowScore"));
             Play.Until(() => Play.Shown("HomeButton"));
             Assert.False(Play.Shown("NewBest"));
