@@ -71,7 +71,7 @@ public class AudioPlayer : MonoBehaviour
         AudioSource audioSource = audioObj.AddComponent<AudioSource>();
         audioSource.clip = audioClip;
         audioSource.volume = audioVolume;
-        audioSource.volume = volume;
+        audioSource.volume *= volume;
         audioSource.Play();
 
         // The clip must be non-null because its length is read here. The added source is removed

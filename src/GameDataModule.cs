@@ -231,11 +231,11 @@ public class GameDataModule : EventObserver, Module, DataModule
     public int getRandomGroupId(Tracklink_wave wave)
     {
         // Drops the first entry equal to the current group, then draws from the rest. With "3,5,8"
-        // and CurGroupId 5, the pick is 3 or 8. Every entry must parse as an int.
+        // and CurGroupId 5, the pick is 3 or 8; a single entry is kept. Every entry must parse as an int.
         List<string> list = wave.obstacleRandomGroup.Split(',').ToList();
         for (int i = 0; i < list.Count; i++)
         {
-            if (int.Parse(list[i]) == CurGroupId)
+            if (int.Parse(list[i]) == CurGroupId && list.Count > 1)
             {
                 list.RemoveAt(i);
                 break;

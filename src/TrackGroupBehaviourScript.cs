@@ -25,7 +25,10 @@ public class TrackGroupBehaviourScript : MonoBehaviour {
 
     void Awake()
     {
-        init();
+        if (tracks == null)
+        {
+            init();
+        }
     }
 
     private void init()

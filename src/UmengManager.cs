@@ -18,11 +18,12 @@ public class UmengManager : MonoBehaviour
 
     bool isPause = true;
     /// <summary>
-    /// Each call flips isPause, so calls alternate, starting with onPause, without reading Unity's
-    /// pause flag.
+    /// Each call flips isPause, so calls alternate, starting with onPause. A call whose pause flag
+    /// is not the awaited one, as Unity's not-paused call at startup, is skipped.
     /// </summary>
-    void OnApplicationPause()
+    void OnApplicationPause(bool pauseStatus)
     {
+        if (pauseStatus != isPause) return;
         if (isPause)
         {
             Umeng.Analytics.onPause();

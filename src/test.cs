@@ -42,7 +42,7 @@ public class test : MonoBehaviour
             player.GetComponent<DOTweenPath>().orientType = OrientType.ToPath;
             player.GetComponent<DOTweenPath>().lookAhead = 0.01f;
             DOTweenPath tempPath = player.GetComponent<DOTweenPath>();
-            tempPath.GetTween().Restart(true);
+            tempPath.GetTween().Kill();
             tempTween.SetLookAt(tempPath.lookAhead, tempPath.forwardDirection, tempPath.upDirection);
             // A linear ease keeps the speed constant, so the duration above matches speed.
             tempTween.SetEase(Ease.Linear);

@@ -95,4 +95,16 @@ public class CoreTests
             Assert.Equal(Enumerable.Range(1, 8), models.GetTracklink_waveModelInstance().GetAllElements().Select(row => row.ID));
         });
     }
+
+    [Fact]
+    public void GroupListOfOneEntryGivesThatEntryAgain()
+    {
+        Sandbox.Run(static () =>
+        {
+            GameDataModule data = new GameDataModule();
+            Tracklink_wave wave = new Tracklink_wave { obstacleRandomGroup = "3" };
+            Assert.Equal(3, data.getRandomGroupId(wave));
+            Assert.Equal(3, data.getRandomGroupId(wave));
+        });
+    }
 }

@@ -80,4 +80,18 @@ public class SettingShareTests
             Play.Quit();
         }, Play.TutorialDone());
     }
+
+    [Fact]
+    public void EffectsPlayAtTheStoredEffectVolume()
+    {
+        Sandbox.Run(static () =>
+        {
+            PlayerPrefs.SetFloat("EffectValue", 0.25f);
+            Play.Launch();
+            AudioUtil.PlayAudio("Pack/Music/button");
+            AudioSource[] sources = GameObject.Find("Audio").GetComponentsInChildren<AudioSource>();
+            Assert.Equal(0.25f, sources[sources.Length - 1].volume);
+            Play.Quit();
+        });
+    }
 }

@@ -49,6 +49,7 @@ public class StartTests
             GameObject player = pathObject.GetComponent<test>().GetType().GetField("player",
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pathObject.GetComponent<test>()) as GameObject;
             Assert.Equal(Vector3.zero, player.transform.position);
+            player.GetComponent<DOTweenPath>().wps.Add(new Vector3(-5, 0, 0));
             Play.Do("tap Start", "wait 1");
             Assert.True(player.transform.position.z > 1 && player.transform.position.z < 5);
             Play.Do("wait 2");

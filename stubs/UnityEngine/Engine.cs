@@ -59,8 +59,9 @@ namespace UnityEngine
             GUILayout.s_tap = s_guiTap;
             s_guiTap = null;
 
+            // As in Unity, a script that starts is told the pause state too.
             foreach (MonoBehaviour mb in Behaviours())
-                if (Runs(mb) && !mb.m_started) { mb.m_started = true; Send(mb, "Start"); }
+                if (Runs(mb) && !mb.m_started) { mb.m_started = true; Send(mb, "Start"); Send(mb, "OnApplicationPause", paused); }
             foreach (MonoBehaviour mb in Behaviours())
                 if (Runs(mb) && mb.m_started) Send(mb, "Update");
             foreach (MonoBehaviour mb in Behaviours())
