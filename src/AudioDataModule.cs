@@ -25,14 +25,14 @@ public class AudioDataModule : EventObserver, DataModule, Module
 
     public void SubscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.SubscribeEvent((int)EventId.BTN_SOUND_CLICK, this);
+        eventSystem.SubscribeEvent(EventId.BTN_SOUND_CLICK, this);
     }
 
     public void HandleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case (int)EventId.BTN_SOUND_CLICK:
+            case EventId.BTN_SOUND_CLICK:
                 {
                     // The event payload must be a boxed bool; any other type throws
                     // InvalidCastException.

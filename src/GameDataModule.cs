@@ -30,7 +30,7 @@ public class GameDataModule : EventObserver, Module, DataModule
         set
         {
             m_distance = value;
-            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject((int)EventId.GET_DISTANCE));
+            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GET_DISTANCE));
         }
     }
     /// <summary>
@@ -46,7 +46,7 @@ public class GameDataModule : EventObserver, Module, DataModule
         set
         {
             m_lev = value;
-            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject((int)EventId.GET_LEV));
+            Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.GET_LEV));
         }
     }
 

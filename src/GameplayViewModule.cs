@@ -15,7 +15,7 @@ class GamePlayViewModule :  EventObserver, Module, ViewModule
     private UITweener[] tweeners;
     public GameObject OnCreate()
     {
-        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/gameplayUI")) as GameObject;
+        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/gameplayUI"));
         this.m_gameobjectDic = ViewTools.collectAllGameObjects(m_gameobject);
         LvLabel1 = m_gameobjectDic["LvLabel1"];
         this.NowLv = m_gameobjectDic["NowLv"].GetComponent<UILabel>();

@@ -25,7 +25,7 @@ class GuideConfirmViewModule : EventObserver, Module, ViewModule, ILanguage
 
     public GameObject OnCreate()
     {
-        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/GuideConfirmUI")) as GameObject;
+        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/GuideConfirmUI"));
         this.m_gameobjectDic = ViewTools.collectAllGameObjects(m_gameobject);
         this.againLearnButton = m_gameobjectDic["againLearnButton"];
         this.startGameButton = m_gameobjectDic["startGameButton"];

@@ -23,7 +23,7 @@ class GuideViewModule : EventObserver, Module, ViewModule, ILanguage
 
     public GameObject OnCreate()
     {
-        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/techUI")) as GameObject;
+        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/techUI"));
         this.m_gameobjectDic = ViewTools.collectAllGameObjects(m_gameobject);
         this.LeftBotton = m_gameobjectDic["LeftBotton"];
         this.RightButton = m_gameobjectDic["RightButton"];

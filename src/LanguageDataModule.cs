@@ -24,14 +24,14 @@ public class LanguageDataModule : EventObserver, DataModule, Module
 
     public void SubscribeEvents(EventSystem eventSystem)
     {
-        eventSystem.SubscribeEvent((int)EventId.CHANGE_LANGUAGE_VIEW, this);
+        eventSystem.SubscribeEvent(EventId.CHANGE_LANGUAGE_VIEW, this);
     }
 
     public void HandleEvent(EventObject eventObject)
     {
         switch (eventObject.m_eventId)
         {
-            case (int)EventId.CHANGE_LANGUAGE_VIEW:
+            case EventId.CHANGE_LANGUAGE_VIEW:
                 {
                     // The payload is expected as a boxed int, which is unboxed before the enum
                     // cast.

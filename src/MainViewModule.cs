@@ -44,7 +44,7 @@ class MainViewModule :EventObserver, Module, ViewModule, ILanguage
 
     public GameObject OnCreate()
     {
-        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/mainUI")) as GameObject;
+        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/mainUI"));
         this.m_gameobjectDic = ViewTools.collectAllGameObjects(m_gameobject);
         this.m_assessBotton = m_gameobjectDic["AssessBotton"];
         this.m_settingButton = m_gameobjectDic["AudioBotton"];

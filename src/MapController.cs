@@ -99,7 +99,7 @@ public class MapController
     //创建对象
     private GameObject createObject(string _path, GameObject _parent, Vector3 _position)
     {
-        GameObject clone = GameObject.Instantiate(ResourcesManager.Load<GameObject>(_path)) as GameObject;
+        GameObject clone = GameObject.Instantiate(ResourcesManager.Load<GameObject>(_path));
         clone.transform.parent = _parent.transform;
         clone.transform.localPosition = _position;
         return clone;

@@ -25,7 +25,7 @@ public class ReportViewModule : EventObserver, Module, ViewModule, ILanguage
 
     public GameObject OnCreate()
     {
-        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/ReportUI")) as GameObject;
+        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/ReportUI"));
         this.m_gameobjectDic = ViewTools.collectAllGameObjects(m_gameobject);
 
         this.m_shareButton = m_gameobjectDic["ShareButton"];

@@ -34,7 +34,7 @@ class SettingViewModule : EventObserver, Module, ViewModule, ILanguage
 
     public GameObject OnCreate()
     {
-        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/SettingUI")) as GameObject;
+        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/SettingUI"));
         this.m_gameobjectDic = ViewTools.collectAllGameObjects(m_gameobject);
         this.m_soundButton = m_gameobjectDic["SoundButton"];
         this.m_languageButton = m_gameobjectDic["LanguageButton"];

@@ -33,7 +33,7 @@ class ShareViewModule : EventObserver, Module, ViewModule, ILanguage
 
     public GameObject OnCreate()
     {
-        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/ShareUI")) as GameObject;
+        m_gameobject = GameObject.Instantiate(ResourcesManager.Load<GameObject>("Prefab/UI/ShareUI"));
         this.m_gameobjectDic = ViewTools.collectAllGameObjects(m_gameobject);
         this.m_textButton = m_gameobjectDic["ShareTextButton"];
         this.m_imageButton = m_gameobjectDic["ShareImageButton"];

@@ -140,7 +140,7 @@ public class TrackBehaviourScript : MonoBehaviour {
         // an effect.
         if (GetGameDataModule().TrackEffectList.Contains(gameObject.tag))
         {
-            GameObject _effect = GameObject.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Prefab/Effect/Effect_" + gameObject.tag + "_" + direct)) as GameObject;
+            GameObject _effect = GameObject.Instantiate<GameObject>(ResourcesManager.Load<GameObject>("Prefab/Effect/Effect_" + gameObject.tag + "_" + direct));
             _effect.transform.parent = gameObject.transform;
             _effect.transform.localPosition = Vector3.zero;
             Color phantomColor = Singleton<SkinManager>.GetSingleton().GetPhantomColor();
