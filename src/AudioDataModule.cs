@@ -9,7 +9,7 @@ public class AudioDataModule : EventObserver, DataModule, Module
     {
         get
         {
-            return (PlayerPrefs.GetInt("IsAudioOpen", 1) == 1) ? true : false;
+            return PlayerPrefs.GetInt("IsAudioOpen", 1) == 1;
         }
     }
 

@@ -31,8 +31,7 @@ public class AudioPlayer : MonoBehaviour
     void Awake()
     {
         // Adds a listener only when the scene has none, since nothing is heard without one.
-        AudioListener AudioListenersaas = FindObjectOfType<AudioListener>();
-        if (AudioListenersaas == null)
+        if (FindObjectOfType<AudioListener>() == null)
         {
             gameObject.AddComponent<AudioListener>();
         }

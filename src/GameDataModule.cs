@@ -94,8 +94,7 @@ public class GameDataModule : EventObserver, Module, DataModule
         get
         {
             // Screen bottom-left converted to world space. Camera.main must be set.
-            Vector3 vector3 = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0));
-            return vector3;
+            return Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0));
         }
     }
 
@@ -103,8 +102,7 @@ public class GameDataModule : EventObserver, Module, DataModule
     {
         get
         {
-            Vector3 vector3 = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0));
-            return vector3;
+            return Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0));
         }
     }
 
@@ -176,7 +174,7 @@ public class GameDataModule : EventObserver, Module, DataModule
     public bool IsGuide()
     {
         // A missing key means the tutorial is still pending; saveGuide stores 1 to end it.
-        return PlayerPrefs.GetInt("isGuide", 0) == 0 ? true : false;
+        return PlayerPrefs.GetInt("isGuide", 0) == 0;
     }
 
     public void saveGuide()
@@ -186,8 +184,7 @@ public class GameDataModule : EventObserver, Module, DataModule
 
     public void SetPlayTimes()
     {
-        int temp = GetPlayTimes() + 1;
-        PlayerPrefs.SetInt("playTimes", temp);
+        PlayerPrefs.SetInt("playTimes", GetPlayTimes() + 1);
     }
 
     public int GetPlayTimes()

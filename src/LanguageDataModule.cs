@@ -9,8 +9,7 @@ public class LanguageDataModule : EventObserver, DataModule, Module
     {
         get
         {
-            int isFirstLogin = PlayerPrefs.GetInt("IsFirstLogin", 1);
-            return isFirstLogin == 1 ? true :false;
+            return PlayerPrefs.GetInt("IsFirstLogin", 1) == 1;
         }
         set
         {

@@ -218,17 +218,15 @@ public class MapController
     public Vector3 GetNextTrackPosition()
     {
         TrackGroupBehaviourScript _temp = m_TrackGroupList[m_mapIndex].GetComponent<TrackGroupBehaviourScript>();
-        Vector3 _pos = _temp.GetTrackByIndex(m_trackIndex).transform.localPosition;
-        return _pos;
+        return _temp.GetTrackByIndex(m_trackIndex).transform.localPosition;
     }
 
     //获取下一个轨道预测的起始位置
     public Vector3 GetNextTrackFirstPoint()
     {
         TrackGroupBehaviourScript _temp = m_TrackGroupList[m_mapIndex].GetComponent<TrackGroupBehaviourScript>();
-        List<Vector3> _path = _temp.GetTrackByIndex(m_trackIndex).GetComponent<DOTweenPath>().wps;
         // First waypoint of that track's path; the path must have at least one point.
-        return _path[0];
+        return _temp.GetTrackByIndex(m_trackIndex).GetComponent<DOTweenPath>().wps[0];
     }
     #endregion
 

@@ -287,7 +287,7 @@ public class PlayerController : MonoBehaviour {
         Utils.CreateGameObject("Prefab/Effect/Effect_Dead",this.gameObject.transform.position);
         SwitchState(PlayerState.DEATH);
         DOTween.Kill(this.transform);
-        gameObject.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 
     //销毁

@@ -11,7 +11,7 @@ public class ShareDataModule : EventObserver, DataModule, Module
     {
         get
         {
-            return PlayerPrefs.GetInt("IsFirstShare",0)==0?true:false;
+            return PlayerPrefs.GetInt("IsFirstShare",0)==0;
         }
         set
         {

@@ -58,8 +58,7 @@ public class TrackGroupBehaviourScript : MonoBehaviour {
             return null;
         }
 
-        GameObject temp = m_trackDic["Track" + (index + 1)];
-        return temp.transform.GetChild(0).gameObject;
+        return m_trackDic["Track" + (index + 1)].transform.GetChild(0).gameObject;
     }
 
 }
