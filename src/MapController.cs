@@ -45,10 +45,10 @@ public class MapController
         //清理障碍物集合
         foreach (GameObject key in obstacleDic.Keys)
         {
-            List<GameObject> _d = obstacleDic[key];
-            foreach (GameObject _d0 in _d)
+            List<GameObject> _list = obstacleDic[key];
+            foreach (GameObject _gameObject in _list)
             {
-                GameObject.Destroy(_d0);
+                GameObject.Destroy(_gameObject);
             }
             GameObject.Destroy(key);
         }

@@ -229,7 +229,7 @@ public class PlayerController : MonoBehaviour {
         // the first call) and the new one.
         GameObject sonObject = GetGameController().m_mapController.GetTrackByIndex();
         Roads _roads = new Roads();
-        _roads.m_loadRoad = curTrackGameObject;
+        _roads.m_lastRoad = curTrackGameObject;
         _roads.m_currentRoad = sonObject;
         Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.CHANGE_MATERIAL, _roads));
         curTrackGameObject = sonObject;

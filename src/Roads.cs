@@ -5,6 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Roads
 {
-    public GameObject m_loadRoad;
+    public GameObject m_lastRoad;
     public GameObject m_currentRoad;
 }

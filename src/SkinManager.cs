@@ -83,9 +83,9 @@ public class SkinManager : EventObserver
         {
             case EventId.CHANGE_MATERIAL:
                 Roads roads = (Roads)eventObject.m_eventObject;
-                if (roads.m_loadRoad != null)
+                if (roads.m_lastRoad != null)
                 {
-                    roads.m_loadRoad.GetComponent<Renderer>().material = m_skinPool.m_baseRoad;
+                    roads.m_lastRoad.GetComponent<Renderer>().material = m_skinPool.m_baseRoad;
                 }
                 roads.m_currentRoad.GetComponent<Renderer>().material = m_skinPool.m_currentRoad;
                 break;

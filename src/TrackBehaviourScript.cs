@@ -162,14 +162,14 @@ public class TrackBehaviourScript : MonoBehaviour {
     //轨道运动完成回调
     private void OnCompleteHandler()
     {
-        if (GetPlayerController().GameState == EGameState.GAME)
+        if (GetGameController().GameState == EGameState.GAME)
         {
             Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.UPDATE_POINT, true));
             Singleton<EventSystem>.GetSingleton().DispatchEvent(new EventObject(EventId.RESET, false));
         }
     }
 
-    GameController GetPlayerController()
+    GameController GetGameController()
     {
         return Singleton<GameApp>.GetSingleton()
             .GetState<GameState>(StateNames.GameState)
